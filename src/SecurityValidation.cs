@@ -10,6 +10,9 @@ namespace MysqlRepairUI
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
+        // the issued code's hash is not part of this source, so every code is refused
+        private const string sIssuedCodeHash = "";
+
 		public SecurityValidation(System.ComponentModel.IContainer container)
 		{
 			///
@@ -23,6 +26,12 @@ namespace MysqlRepairUI
 		{
             InitializeComponent();
 		}
+
+        public bool ValidateCode(string sCode)
+        {
+            byte[] arrbHash = new SHA256Managed().ComputeHash(System.Text.Encoding.UTF8.GetBytes(sCode));
+            return System.BitConverter.ToString(arrbHash).Replace("-", "") == sIssuedCodeHash;
+        }
 
 		#region Component Designer generated code
 		/// <summary> 
