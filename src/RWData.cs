@@ -139,6 +139,28 @@ namespace MysqlRepairUI
             return sDbPrefix;
         }
 
+        private string GetDataFromINI(string sSection, string sKey, string sDefault, string sFileName)
+        {
+            bool bInSection = false;
+            string sLine;
+            int iEqual;
+
+            if(!File.Exists(sFileName))
+                return sDefault;
+
+            foreach(string sFileLine in File.ReadAllLines(sFileName))
+            {
+                sLine = sFileLine.Trim();
+                iEqual = sLine.IndexOf('=');
+                if(sLine.StartsWith("["))
+                    bInSection = 0 == string.Compare(sLine.Trim('[', ']').Trim(), sSection, true);
+                else if(bInSection && iEqual > 0 && 0 == string.Compare(sLine.Substring(0, iEqual).Trim(), sKey, true))
+                    return sLine.Substring(iEqual + 1).Trim();
+            }
+
+            return sDefault;
+        }
+
         public string[] GetDatabases()
         {
             string sArguments = null;
