@@ -1,0 +1,13 @@
+namespace MysqlRepairUI
+{
+    using Xunit;
+
+    public class SecurityValidationTests
+    {
+        [Fact]
+        public void TypedCodeIsRefused()
+        {
+            Assert.False(new SecurityValidation().ValidateCode("1234"));
+        }
+    }
+}
