@@ -21,7 +21,10 @@ namespace MysqlRepairUI
 
         public bool CheckServer(string sHost, string sUser, string sPassword)
         {
-            string sOutput = ExecuteProcess("mysqladmin", sHost + sUser + sPassword + " ping", false).ReadToEnd();
+            StreamReader stOutput = ExecuteProcess("mysqladmin", sHost + sUser + sPassword + " ping", false);
+            string sOutput = stOutput.ReadToEnd();
+
+            stOutput.Close();
 
             return sOutput.IndexOf("is alive") >= 0;
         }
@@ -30,7 +33,10 @@ namespace MysqlRepairUI
         {
             string sArguments = sHost + sUser + sPassword;
             // ids of the other connections, which could hold the tables
-            string sIds = ExecuteProcess("mysql", sArguments + " -N -e\"select group_concat(id) from information_schema.processlist where id <> connection_id()\"", false).ReadLine();
+            StreamReader stOutputIds = ExecuteProcess("mysql", sArguments + " -N -e\"select group_concat(id) from information_schema.processlist where id <> connection_id()\"", false);
+            string sIds = stOutputIds.ReadLine();
+
+            stOutputIds.Close();
 
             sArguments += " processlist";
             if(sIds != null && sIds != "NULL")

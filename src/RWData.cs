@@ -33,6 +33,7 @@ namespace MysqlRepairUI
 			///
 			container.Add(this);
 			InitializeComponent();
+            cProcessManager = new ProcessManager();
 		}
 
 		public RWData()
@@ -176,11 +177,11 @@ namespace MysqlRepairUI
             sArguments = sArguments + sHost + sUser + sPassword + " -e\"show databases\"";
             
             
-            if( sHost == "")
-                sHost = "localhost";   
+            if( sHost == " --host=")
+                sHost = " --host=localhost";   
             
             
-            if((0 == sHost.Length) || (0 == sUser.Length) ||(0 == sPassword.Length)  ) 
+            if((0 == sHost.Length) || (" --user=" == sUser) ||(" --password=" == sPassword)  ) 
             {
                 MessageBox.Show("Cannot connect to host: " + sHost + " Please check your credentials" , "Error!", MessageBoxButtons.OK);
                 return new string[0];
@@ -210,6 +211,7 @@ namespace MysqlRepairUI
                 
                 sLine = stOutputFromProcess.ReadLine();
             }
+            stOutputFromProcess.Close();
                     
             
           
@@ -244,6 +246,7 @@ namespace MysqlRepairUI
                     tbInfo.Refresh();     
                     sLine = stOutputFromKill.ReadLine();	
                 }
+                stOutputFromKill.Close();
 
                 stOutputFromProcess = cProcessManager.ExecuteProcess("mysqlcheck", BuildArguments(), false) ;
 
@@ -255,6 +258,7 @@ namespace MysqlRepairUI
                     tbInfo.Refresh();     
                     sLine = stOutputFromProcess.ReadLine();	
                 }
+                stOutputFromProcess.Close();
             }
             else
             {

@@ -1,6 +1,7 @@
 namespace MysqlRepairUI
 {
     using System;
+    using System.ComponentModel;
     using System.IO;
     using System.Threading;
     using System.Windows.Forms;
@@ -11,8 +12,11 @@ namespace MysqlRepairUI
     {
         private RWData NewRWData(string sPassword)
         {
-            RWData cRWData = new RWData();
+            return NewRWData(new RWData(), sPassword);
+        }
 
+        private RWData NewRWData(RWData cRWData, string sPassword)
+        {
             cRWData.SetHostName("localhost");
             cRWData.SetUserName("repair");
             cRWData.SetPassword(sPassword);
@@ -33,6 +37,7 @@ namespace MysqlRepairUI
         public void GetDatabasesListsTestDatabase()
         {
             Assert.Contains("repairtest", NewRWData("repair").GetDatabases());
+            Assert.Contains("repairtest", NewRWData(new RWData(new Container()), "repair").GetDatabases());
         }
 
         [Fact]
