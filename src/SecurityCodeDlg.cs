@@ -7,7 +7,7 @@ namespace MysqlRepairUI
 
 	public class SecurityCodeDlg : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label lblSecurityCode;
 		private System.Windows.Forms.TextBox tbSecurityCode;
 		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.Button btnExit;
@@ -37,19 +37,19 @@ namespace MysqlRepairUI
 		public void InitializeComponent()
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SecurityCodeDlg));
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblSecurityCode = new System.Windows.Forms.Label();
             this.tbSecurityCode = new System.Windows.Forms.TextBox();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnExit = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // label1
+            // lblSecurityCode
             // 
-            this.label1.Location = new System.Drawing.Point(8, 16);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(122, 20);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Enter security code:";
+            this.lblSecurityCode.Location = new System.Drawing.Point(8, 16);
+            this.lblSecurityCode.Name = "lblSecurityCode";
+            this.lblSecurityCode.Size = new System.Drawing.Size(122, 20);
+            this.lblSecurityCode.TabIndex = 0;
+            this.lblSecurityCode.Text = "Enter security code:";
             // 
             // tbSecurityCode
             // 
@@ -85,7 +85,7 @@ namespace MysqlRepairUI
             this.Controls.Add(this.btnExit);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.tbSecurityCode);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblSecurityCode);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "SecurityCodeDlg";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
